@@ -1,0 +1,10 @@
+namespace SmartBackup
+{
+    /// <summary>How a backup run ended.</summary>
+    internal enum BackupFinishedStates
+    {
+        Success,
+        Failure,
+        Abort
+    }
+}

@@ -1,0 +1,83 @@
+// Stand-in for the Welmeren library (the maker's shared library): checks an update server over HTTP for a newer
+// version of a file and downloads it beside the local file as <file>.new, which the host puts in place at its next start.
+using System;
+using System.Net;
+
+namespace Welmeren
+{
+    public class CUpdater
+    {
+        public delegate void NoNewVersionHandler();
+        public delegate void ErrorHandler(string p_Message);
+        public delegate void NewVersionHandler(string p_Version);
+        public delegate void MainFileDownloadedHandler();
+
+        public event NoNewVersionHandler OnNoNewVersion;
+        public event ErrorHandler OnError;
+        public event NewVersionHandler OnNewVersion;
+        public event MainFileDownloadedHandler OnMainFileDownloaded;
+
+        private readonly string _Version;
+        private readonly string _UpdateUrl;
+        private readonly string _LocalFile;
+        private readonly string _VersionFile;
+        private readonly string _ExtraFile;
+        private readonly string _MainFile;
+
+        public CUpdater(string p_Version, string p_UpdateUrl, string p_LocalFile, string p_VersionFile, string p_ExtraFile, string p_MainFile)
+        {
+            _Version = p_Version;
+            _UpdateUrl = p_UpdateUrl;
+            _LocalFile = p_LocalFile;
+            _VersionFile = p_VersionFile;
+            _ExtraFile = p_ExtraFile;
+            _MainFile = p_MainFile;
+        }
+
+        /// <summary>Reads the server's version (first line of the version file) and compares it with the own one.</summary>
+        public void CheckUpdate()
+        {
+            Version Online;
+            try
+            {
+                using (WebClient Client = new WebClient())
+                {
+                    string Text = Client.DownloadString(_UpdateUrl + _VersionFile);
+                    Online = new Version(Text.Split('\n')[0].Trim());
+                }
+            }
+            catch (Exception E)
+            {
+                if (OnError != null) OnError(E.Message);
+                return;
+            }
+
+            if (Online > new Version(_Version))
+            {
+                if (OnNewVersion != null) OnNewVersion(Online.ToString());
+            }
+            else if (OnNoNewVersion != null)
+                OnNoNewVersion();
+        }
+
+        /// <summary>Downloads the main file (and the extra file, if any) into the local file's folder as &lt;name&gt;.new.</summary>
+        public void GetMainFile()
+        {
+            try
+            {
+                using (WebClient Client = new WebClient())
+                {
+                    foreach (string FileName in new string[] { _MainFile, _ExtraFile })
+                        if (FileName != "")
+                            Client.DownloadFile(_UpdateUrl + FileName, Tools.PathOf(_LocalFile) + FileName + ".new");
+                }
+            }
+            catch (Exception E)
+            {
+                if (OnError != null) OnError(E.Message);
+                return;
+            }
+            if (OnMainFileDownloaded != null) OnMainFileDownloaded();
+        }
+    }
+}
