@@ -129,7 +129,7 @@ namespace SmartBackup.Tests
 
                 Host.Restart();
                 Assert.Equal(Host.Data + "missing", Host.Plugin.lvwElements.Items[0].Name);
-                Assert.Equal(1, Host.Plugin.lvwElements.Items.Count);
+                Assert.Single(Host.Plugin.lvwElements.Items);
             }
         }
 
@@ -156,7 +156,7 @@ namespace SmartBackup.Tests
 
                 Host.Plugin.cmbProfiles.SelectedIndex = 0;
                 Assert.Equal("Arbeit", Selected(Host));
-                Assert.Equal(1, Host.Plugin.lvwElements.Items.Count);
+                Assert.Single(Host.Plugin.lvwElements.Items);
 
                 Host.Plugin.cmbProfiles.SelectedIndex = 2;
                 Answer(DialogResult.Yes);
@@ -195,7 +195,7 @@ namespace SmartBackup.Tests
 
                 Answer(DialogResult.Cancel);
                 Host.Call("ctxMenuProfilesAdd_Click");
-                Assert.Equal(1, Host.Plugin.cmbProfiles.Items.Count);
+                Assert.Single(Host.Plugin.cmbProfiles.Items);
             }
         }
 
