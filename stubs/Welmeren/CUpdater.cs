@@ -1,5 +1,5 @@
 // Stand-in for the Welmeren library (the maker's shared library): checks an update server over HTTP for a newer
-// version of a file and downloads it beside the local file as <file>.new, which the host puts in place at its next start.
+// version of a file and downloads it in the background beside the local file as <file>.new, which the host puts in place at its next start.
 using System;
 using System.Net;
 
@@ -60,24 +60,32 @@ namespace Welmeren
                 OnNoNewVersion();
         }
 
-        /// <summary>Downloads the main file (and the extra file, if any) into the local file's folder as &lt;name&gt;.new.</summary>
+        /// <summary>Downloads the extra file (if any), then starts the download of the main file into the local file's
+        /// folder as &lt;name&gt;.new; OnMainFileDownloaded or OnError tell when it has ended.</summary>
         public void GetMainFile()
         {
+            WebClient Client = new WebClient();
+            Client.DownloadFileCompleted += (Sender, Args) =>
+            {
+                Client.Dispose();
+                if (Args.Error != null)
+                {
+                    if (OnError != null) OnError(Args.Error.Message);
+                }
+                else if (OnMainFileDownloaded != null)
+                    OnMainFileDownloaded();
+            };
             try
             {
-                using (WebClient Client = new WebClient())
-                {
-                    foreach (string FileName in new string[] { _MainFile, _ExtraFile })
-                        if (FileName != "")
-                            Client.DownloadFile(_UpdateUrl + FileName, Tools.PathOf(_LocalFile) + FileName + ".new");
-                }
+                if (_ExtraFile != "")
+                    Client.DownloadFile(_UpdateUrl + _ExtraFile, Tools.PathOf(_LocalFile) + _ExtraFile + ".new");
+                Client.DownloadFileAsync(new Uri(_UpdateUrl + _MainFile), Tools.PathOf(_LocalFile) + _MainFile + ".new");
             }
             catch (Exception E)
             {
+                Client.Dispose();
                 if (OnError != null) OnError(E.Message);
-                return;
             }
-            if (OnMainFileDownloaded != null) OnMainFileDownloaded();
         }
     }
 }

@@ -1,0 +1,61 @@
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SmartBackup.Tests
+{
+    public class UpdateTests
+    {
+        [Fact]
+        public void UpdateCheckShowsANewerVersionAndTheButtonDownloadsIt()
+        {
+            IWebProxy Proxy = WebRequest.DefaultWebProxy;
+            string Root = Path.Combine(Path.GetTempPath(), "sbtestupd" + System.Guid.NewGuid().ToString("N"));
+            string Updates = Root + "/SmartTools/Updates/SmartBackup/";
+            Directory.CreateDirectory(Updates);
+            File.WriteAllText(Updates + "SmartBackup.dll", "new plug-in");
+            TcpListener Free = new TcpListener(IPAddress.Loopback, 0);
+            Free.Start();
+            int Port = ((IPEndPoint)Free.LocalEndpoint).Port;
+            Free.Stop();
+
+            using (TestHost Host = new TestHost())
+            using (Process Server = Process.Start(new ProcessStartInfo("python3", "\"" + System.AppDomain.CurrentDomain.BaseDirectory + "/../../../../../stubs/UpdateServer/update_server.py\" " + Port + " \"" + Root + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                Server.StandardOutput.ReadLine();
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port);
+                Button Update = Host.Field<Button>("btUpdate");
+
+                File.WriteAllText(Updates + "Version.txt", "1.0.0\n");
+                Host.Plugin.UpdateCheck();
+                Assert.False(Update.Visible);
+                Assert.Equal("Bereit", Host.Status);
+
+                File.WriteAllText(Updates + "Version.txt", "1.2.3\n");
+                Host.Plugin.UpdateCheck();
+                Assert.True(Update.Visible);
+                Assert.Equal("Aktualisieren (1.2.3)", Update.Text);
+
+                Host.Call("btUpdate_Click");
+                for (int Wait = 0; Wait < 100 && Host.Status.StartsWith("Das zu aktualisierende"); Wait++)
+                {
+                    System.Threading.Thread.Sleep(50);
+                    Application.DoEvents();
+                }
+                Assert.Equal("new plug-in", File.ReadAllText(Host.Folder + "SmartBackup.dll.new"));
+                File.Delete(Host.Folder + "SmartBackup.dll.new");
+                Assert.StartsWith("Das Update für dieses Plugin wurde heruntergeladen.", Host.Status);
+
+                Server.Kill();
+                Server.WaitForExit();
+                Host.Plugin.UpdateCheck();
+                Assert.StartsWith("Beim Update-Vorgang ist ein Fehler aufgetreten: ", Host.Status);
+            }
+            WebRequest.DefaultWebProxy = Proxy;
+            Directory.Delete(Root, true);
+        }
+    }
+}
