@@ -514,6 +514,7 @@ namespace SmartBackup
             cmbProfiles.Items.Remove(cmbProfiles.SelectedItem);
             File.Delete(Tools.PathOf(Assembly.GetExecutingAssembly().Location) + CMainFunctions.PROFILE_PREFIX + oldName + ".ini");
             CMainFunctions.CurrentProfile = null;
+            cmbProfiles.SelectedIndex = -1; // loads a profile even where the new index equals the old one
             cmbProfiles.SelectedIndex = Math.Max(pNr - 1, 0);
         }
 

@@ -158,13 +158,15 @@ namespace SmartBackup.Tests
                 Assert.Equal("Arbeit", Selected(Host));
                 Assert.Single(Host.Plugin.lvwElements.Items);
 
-                Host.Plugin.cmbProfiles.SelectedIndex = 2;
                 Answer(DialogResult.Yes);
                 Host.Call("ctxMenuProfilesDel_Click");
-                Assert.False(File.Exists(Host.Folder + CMainFunctions.PROFILE_PREFIX + "Zweit.ini"));
+                Assert.False(File.Exists(Host.Folder + CMainFunctions.PROFILE_PREFIX + "Arbeit.ini"));
+                Assert.Equal("Default", Selected(Host));
+                Assert.Empty(Host.Plugin.lvwElements.Items);
+                Assert.Same(((CTextItem)Host.Plugin.cmbProfiles.SelectedItem).Data, CMainFunctions.CurrentProfile);
 
                 Host.Restart();
-                Assert.Equal(new object[] { "Arbeit", "Default" }, new object[] { Host.Plugin.cmbProfiles.Items[0].ToString(), Host.Plugin.cmbProfiles.Items[1].ToString() });
+                Assert.Equal(new object[] { "Default", "Zweit" }, new object[] { Host.Plugin.cmbProfiles.Items[0].ToString(), Host.Plugin.cmbProfiles.Items[1].ToString() });
             }
         }
 
