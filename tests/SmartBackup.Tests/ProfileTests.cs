@@ -104,7 +104,7 @@ namespace SmartBackup.Tests
         }
 
         [Fact]
-        public void ObjectsAreRemovedAndMissingSourcesGreyed()
+        public void ObjectsAreEditedRemovedAndMissingSourcesGreyed()
         {
             using (TestHost Host = new TestHost())
             {
@@ -118,6 +118,13 @@ namespace SmartBackup.Tests
                 Assert.Equal(System.Drawing.Color.DarkGray, Host.Plugin.lvwElements.Items[Host.Data + "missing"].ForeColor);
                 Assert.Equal(System.Drawing.Color.Black, Host.Plugin.lvwElements.Items[Host.Data + "a"].ForeColor);
 
+                // Double click: the missing folder gets a path that exists.
+                string Found = Directory.CreateDirectory(Host.Data + "found").FullName;
+                Host.Select(Host.Data + "missing");
+                Answer(DialogResult.OK, () => Host.Field<FolderBrowserDialog>("folderBrowserDialog1").SelectedPath = Found);
+                Host.Call("ctxMnuEdit_Click");
+                Assert.Equal(System.Drawing.Color.Black, Host.Plugin.lvwElements.Items[Found].ForeColor);
+
                 Host.Select(Host.Data + "a");
                 Host.Call("lvwElements_KeyDown", new KeyEventArgs(Keys.Delete));
                 Host.Select(Host.Data + "b", Host.Data + "c");
@@ -128,7 +135,7 @@ namespace SmartBackup.Tests
                 Host.Call("ctxMnuDel_Click");
 
                 Host.Restart();
-                Assert.Equal(Host.Data + "missing", Host.Plugin.lvwElements.Items[0].Name);
+                Assert.Equal(Found, Host.Plugin.lvwElements.Items[0].Name);
                 Assert.Single(Host.Plugin.lvwElements.Items);
             }
         }
