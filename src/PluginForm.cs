@@ -169,7 +169,7 @@ namespace SmartBackup
 
         private void btHelp_Click(object sender, EventArgs e)
         {
-            TTHelp.Show(CMainFunctions.strHelp, btHelp, 30000);
+            TTHelp.Show(CMainFunctions.strHelp, btHelp, btHelp.Width, btHelp.Height, 30000);
         }
 
         private void btMainMenu_Click(object sender, EventArgs e)

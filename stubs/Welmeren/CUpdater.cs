@@ -70,6 +70,7 @@ namespace Welmeren
                 Client.Dispose();
                 if (Args.Error != null)
                 {
+                    System.IO.File.Delete(Tools.PathOf(_LocalFile) + _MainFile + ".new");
                     if (OnError != null) OnError(Args.Error.Message);
                 }
                 else if (OnMainFileDownloaded != null)

@@ -39,15 +39,15 @@ namespace SmartBackup.Tests
                 Assert.True(Update.Visible);
                 Assert.Equal("Aktualisieren (1.2.3)", Update.Text);
 
-                Host.Call("btUpdate_Click");
-                for (int Wait = 0; Wait < 100 && Host.Status.StartsWith("Das zu aktualisierende"); Wait++)
-                {
-                    System.Threading.Thread.Sleep(50);
-                    Application.DoEvents();
-                }
+                Download(Host);
                 Assert.Equal("new plug-in", File.ReadAllText(Host.Folder + "SmartBackup.dll.new"));
                 File.Delete(Host.Folder + "SmartBackup.dll.new");
                 Assert.StartsWith("Das Update für dieses Plugin wurde heruntergeladen.", Host.Status);
+
+                File.Delete(Updates + "SmartBackup.dll");
+                Download(Host);
+                Assert.StartsWith("Beim Update-Vorgang ist ein Fehler aufgetreten: ", Host.Status);
+                Assert.False(File.Exists(Host.Folder + "SmartBackup.dll.new"));
 
                 Server.Kill();
                 Server.WaitForExit();
@@ -56,6 +56,16 @@ namespace SmartBackup.Tests
             }
             WebRequest.DefaultWebProxy = Proxy;
             Directory.Delete(Root, true);
+        }
+
+        private static void Download(TestHost p_Host)
+        {
+            p_Host.Call("btUpdate_Click");
+            for (int Wait = 0; Wait < 100 && p_Host.Status.StartsWith("Das zu aktualisierende"); Wait++)
+            {
+                System.Threading.Thread.Sleep(50);
+                Application.DoEvents();
+            }
         }
     }
 }
