@@ -54,13 +54,13 @@ namespace SmartBackup
         {
             // The constructor runs the Path setter, which recomputes _NonPresent from the disk.
             // The initializer then overwrites it with this object's flag, so the clone keeps the
-            // original's present or absent state. The clone holds the same exclusion list instance
-            // as the original, so exclusions added or removed on either one show in both. Refresh
-            // handlers are not copied.
+            // original's present or absent state. The clone gets its own copy of the exclusion list,
+            // so exclusions added or removed on either one leave the other alone. Refresh handlers
+            // are not copied.
             return new CBackupObject(this.Path, this.IsDirectory)
             {
                 _BackupPath = this._BackupPath,
-                _ExcludeList = this._ExcludeList,
+                _ExcludeList = new List<string>(this._ExcludeList),
                 _ClearDestination = this._ClearDestination,
                 _CopyOnlyArchive = this._CopyOnlyArchive,
                 _CopyOnlyExisting = this._CopyOnlyExisting,

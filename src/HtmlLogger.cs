@@ -211,7 +211,7 @@ function Toggle(ClassName)
       {
       if (GroupDIV == null)
         return;
-      if (GroupDIV.InnerText.Contains(_InstanceCode))
+      if (GroupDIV.SelectSingleNode("A/span[@id='" + _InstanceCode + "']") != null)
         return;
 
       XmlElement _A = _LogContent.CreateElement("A");
@@ -239,9 +239,12 @@ function Toggle(ClassName)
         _XmlReader = new XmlTextReader(HtmlLogger.FullLogFilePath);
         // No resolver, so DTD or external references in the file are not fetched.
         _XmlReader.XmlResolver = null;
-        // Loading replaces the shared document and the DIV references are re-pointed; any read or
-        // parse error is ignored.
-        HtmlLogger._LogContent.Load(_XmlReader);
+        // The file is parsed into a new document first, so a read or parse error (which is ignored)
+        // leaves the shared document as it was; else it replaces the shared document's content and
+        // the DIV references are re-pointed.
+        XmlDocument _Loaded = new XmlDocument();
+        _Loaded.Load(_XmlReader);
+        HtmlLogger._LogContent.Load(new XmlNodeReader(_Loaded));
         _XmlReader.Close();
 
         XmlNode _Node = HtmlLogger._LogContent.SelectSingleNode("/HTML/BODY/DIV[@id='" + INSTANCES + "']");

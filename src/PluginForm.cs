@@ -58,7 +58,7 @@ namespace SmartBackup
             _MainFunctions.BackupFinished += _MainFunctions_BackupFinished;
 
 
-            _Updater = new CUpdater(AppVersion, "http://updates.example/SmartTools/Updates/SmartBackup/", Assembly.GetExecutingAssembly().Location, "Version.txt", "", Assembly.GetExecutingAssembly().ManifestModule.ToString()); // Parm 2: Where to look for Updates.
+            _Updater = new CUpdater(AppVersion, "https://updates.example/SmartTools/Updates/SmartBackup/", Assembly.GetExecutingAssembly().Location, "Version.txt", "", Assembly.GetExecutingAssembly().ManifestModule.ToString()); // Parm 2: Where to look for Updates.
             _Updater.OnNoNewVersion += _UpdaterOnNoNewVersion;
             _Updater.OnError += _UpdaterOnError;
             _Updater.OnNewVersion += _UpdaterOnNewVersion;
@@ -121,6 +121,7 @@ namespace SmartBackup
                 _MainFunctions.SaveConfig();
                 _MainFunctions.SaveProfile(ref CMainFunctions.CurrentProfile);
             }
+            F.Dispose();
         }
 
 
@@ -369,6 +370,7 @@ namespace SmartBackup
                 B.BackupPath = "";
                 BackupObject_Refresh(B);
             }
+            _MainFunctions.SaveProfile(ref CMainFunctions.CurrentProfile);
         }
 
         private void ctxMnuExclusions_Click(object sender, EventArgs e)

@@ -92,6 +92,7 @@ namespace SmartBackup.Tests
                 Host.Select(Folder);
                 Host.Call("ctxMnuBackupPathDel_Click");
                 Assert.Equal("", Item.SubItems[12].Text);
+                Assert.Equal("", new CIniManager(CMainFunctions.CurrentProfile.IniFileName)[Folder][CMainFunctions.cfgETargetPath].Value);
             }
         }
 

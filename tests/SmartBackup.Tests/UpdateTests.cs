@@ -2,6 +2,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,11 +22,15 @@ namespace SmartBackup.Tests
             Free.Start();
             int Port = ((IPEndPoint)Free.LocalEndpoint).Port;
             Free.Stop();
+            string Stand = System.AppDomain.CurrentDomain.BaseDirectory + "/../../../../../stubs/UpdateServer/";
 
             using (TestHost Host = new TestHost())
-            using (Process Server = Process.Start(new ProcessStartInfo("python3", "\"" + System.AppDomain.CurrentDomain.BaseDirectory + "/../../../../../stubs/UpdateServer/update_server.py\" " + Port + " \"" + Root + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+            using (Process Server = Process.Start(new ProcessStartInfo("python3", "\"" + Stand + "update_server.py\" " + Port + " \"" + Root + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
             {
                 Server.StandardOutput.ReadLine();
+                // Trusts the stand-in's own certificate, as a user does with cert-sync.
+                string Trusted = new X509Certificate2(Stand + "cert.pem").GetCertHashString();
+                ServicePointManager.ServerCertificateValidationCallback = (Sender, Certificate, Chain, Errors) => Certificate.GetCertHashString() == Trusted;
                 WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port);
                 Button Update = Host.Field<Button>("btUpdate");
 
@@ -55,6 +60,7 @@ namespace SmartBackup.Tests
                 Assert.StartsWith("Beim Update-Vorgang ist ein Fehler aufgetreten: ", Host.Status);
             }
             WebRequest.DefaultWebProxy = Proxy;
+            ServicePointManager.ServerCertificateValidationCallback = null;
             Directory.Delete(Root, true);
         }
 
