@@ -274,7 +274,7 @@ function Toggle(ClassName)
       if (HtmlLogger.LogDIV == null)
         return;
       // Levels whose numeric value exceeds this logger's level are dropped; the default is ERROR.
-      if ((int)p_MessageLevel > (int)this._CurrentLogLevel)
+      if (p_MessageLevel > this._CurrentLogLevel)
         return;
       string _MessageCode;
       string _MessageClass;

@@ -578,14 +578,10 @@ namespace SmartBackup
 
         private void lvwElements_DragDrop(object sender, DragEventArgs e)
         {
-            string[] files;
-            Object o;
-
-            o = (object)e.Data.GetData(DataFormats.FileDrop);
-            if (o == null)
+            string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+            if (files == null)
                 return;
 
-            files = (string[])o;
             for (int I = 0; I < files.Length; I++)
             {
                 AddObjectToList(files[I], Directory.Exists(files[I]));
