@@ -22,14 +22,14 @@ namespace SmartBackup.Tests
             Free.Start();
             int Port = ((IPEndPoint)Free.LocalEndpoint).Port;
             Free.Stop();
-            string Stand = System.AppDomain.CurrentDomain.BaseDirectory + "/../../../../../stubs/UpdateServer/";
+            string ServerFolder = System.AppDomain.CurrentDomain.BaseDirectory + "/../../../../../stubs/UpdateServer/";
 
             using (TestHost Host = new TestHost())
-            using (Process Server = Process.Start(new ProcessStartInfo("python3", "\"" + Stand + "update_server.py\" " + Port + " \"" + Root + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+            using (Process Server = Process.Start(new ProcessStartInfo("python3", "\"" + ServerFolder + "update_server.py\" " + Port + " \"" + Root + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
             {
                 Server.StandardOutput.ReadLine();
                 // Trusts the stand-in's own certificate, as a user does with cert-sync.
-                string Trusted = new X509Certificate2(Stand + "cert.pem").GetCertHashString();
+                string Trusted = new X509Certificate2(ServerFolder + "cert.pem").GetCertHashString();
                 ServicePointManager.ServerCertificateValidationCallback = (Sender, Certificate, Chain, Errors) => Certificate.GetCertHashString() == Trusted;
                 WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port);
                 Button Update = Host.Field<Button>("btUpdate");
